@@ -78,11 +78,12 @@ namespace VideoPlayer
 
 		private void Refresh()
 		{
+			var selected = ViewModel.Selected;
 			_fields.DataContext = null;
 			_list.ItemsSource = ViewModel.Model;
 			_list.Items.Refresh();
-			_list.SelectedItem = ViewModel.Selected;
-			_fields.DataContext = ViewModel.Selected;
+			_list.SelectedItem = selected;
+			_fields.DataContext = selected;
 		}
 	}
 }
