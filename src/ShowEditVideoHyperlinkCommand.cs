@@ -42,7 +42,7 @@ namespace VideoPlayer
 			// cancelled edit leaves the stored value unchanged.
 			window.Closed += (sender, e) =>
 			{
-				if (window.DialogResult == true)
+				if (window.DialogResult == true && editorSettingsDataContext != null)
 				{
 					editorSettingsDataContext.Value = control.ViewModel.Model;
 				}
